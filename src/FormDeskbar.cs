@@ -1,0 +1,212 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using SelsaVo;
+
+namespace SelsaVo
+{
+	public class FormDeskbar : Form
+  {
+    #region Fields
+    private System.Windows.Forms.NotifyIcon notifyIcon1;
+    private System.Windows.Forms.ContextMenu contextMenu1;
+    private System.Windows.Forms.MenuItem menuItem1;
+    private System.Windows.Forms.MenuItem menuItem2;
+    private System.Windows.Forms.MenuItem menuItem3;
+    private System.Windows.Forms.MenuItem menuItem4;
+    private System.Windows.Forms.MenuItem menuItem5;
+    private static Log log;
+    private static WebServer webServer;
+    private static FormLog formLog;
+    private static FormAbout formAbout;
+    private static FormView formView;
+    private static FormSettings formSetting;
+    #endregion Fields
+
+    #region Constructors
+    public FormDeskbar()
+    {
+      
+      log = Log.Instance;
+      webServer = WebServer.Instance;
+
+      log.Debug("FormDeskbar.cs", "FormDeskbar() - start");
+
+      // Start minimized and hidden so only the tray icon appears; repeated at the end once the
+      // icon is set up.
+      this.WindowState = FormWindowState.Minimized;
+      this.Hide();
+
+      log.Debug("FormDeskbar.cs", "FormDeskbar() - run 048");
+
+      this.contextMenu1 = new System.Windows.Forms.ContextMenu();
+      this.menuItem1 = new System.Windows.Forms.MenuItem();
+      this.menuItem2 = new System.Windows.Forms.MenuItem();
+      this.menuItem3 = new System.Windows.Forms.MenuItem();
+      this.menuItem4 = new System.Windows.Forms.MenuItem();
+      this.menuItem5 = new System.Windows.Forms.MenuItem();
+
+      this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuItem1, this.menuItem2, this.menuItem3, this.menuItem4, this.menuItem5 });
+
+      this.menuItem1.Index = 0;
+      this.menuItem1.Text = "&View";
+      this.menuItem1.Click += new System.EventHandler(this.menuItem_View);
+
+      // Setting Index moves the item, so Settings appears second in the menu although it is added
+      // last.
+      this.menuItem5.Index = 1;
+      this.menuItem5.Text = "&Settings";
+      this.menuItem5.Click += new System.EventHandler(this.menuItem_Setting);
+
+
+      this.menuItem2.Index = 2;
+      this.menuItem2.Text = "&Log";
+      this.menuItem2.Click += new System.EventHandler(this.menuItem_Log);
+
+      this.menuItem3.Index = 3;
+      this.menuItem3.Text = "&About";
+      this.menuItem3.Click += new System.EventHandler(this.menuItem_About);
+
+      this.menuItem4.Index = 4;
+      this.menuItem4.Text = "E&xit";
+      this.menuItem4.Click += new System.EventHandler(this.menuItem_Close);
+
+      this.notifyIcon1 = new System.Windows.Forms.NotifyIcon();
+
+      log.Debug("FormDeskbar.cs", "FormDeskbar() - run 090");
+      try
+      {
+        FileStream fs = new FileStream(Application.StartupPath + @"\SelsaVoIcon.ico",FileMode.Open);
+        notifyIcon1.Icon = new Icon(fs,16,16);
+        fs.Close();
+      }
+      catch
+      {
+        Message.Instance.MessageBoxAndExit(Message.messageCode.CouldNotFindDeskbarIcon);
+      }
+    
+      notifyIcon1.ContextMenu = contextMenu1;
+
+      String tooltip = "SelsaVo " + Version.Instance.CurrentMajorAndMinorString();
+      tooltip+=	"\n" + ApplicationConfig.Instance.Name + " server at\n" + webServer.ListenerAddress;
+      // NotifyIcon.Text rejects strings over 63 characters, so the tooltip falls back to shorter
+      // forms: first without the server name, then without the address.
+      if(tooltip.Length>63)
+      {
+        tooltip=	"SelsaVo "+ Version.Instance.CurrentMajorAndMinorString() + "\nat " + webServer.ListenerAddress;
+        if(tooltip.Length>63)
+        {
+          tooltip=	"SelsaVo "+ Version.Instance.CurrentMajorAndMinorString();
+        }
+      }
+      notifyIcon1.Text = tooltip; 
+      notifyIcon1.Visible = true;
+      notifyIcon1.DoubleClick += new System.EventHandler(notifyIcon1_DoubleClick);
+     
+		  log.Debug("FormDeskbar.cs", "FormDeskbar() - run 132");
+
+      this.WindowState = FormWindowState.Minimized;
+      this.Hide();
+
+      log.Debug("FormDeskbar.cs", "FormDeskbar() - end");
+    }
+  #endregion Constructors
+
+    protected override void OnVisibleChanged(EventArgs e)
+    {
+      log.Debug("FormDeskbar.cs", "OnVisibleChanged() - start");
+
+      // Hides this form whenever its visibility changes, so the tray icon stays the only visible
+      // part.
+      this.Hide();
+
+      log.Debug("FormDeskbar.cs", "OnVisibleChanged() - end");
+    }
+    #region Overrides
+    protected override void Dispose(bool disposing)
+    {
+      log.Debug("FormDeskbar.cs", "Dispose() - start");
+
+      base.Dispose( disposing );
+      // Disposing this form ends the whole application.
+      Application.Exit();
+      log.Debug("FormDeskbar.cs", "Dispose() - end");
+    }
+    #endregion Overrides
+
+    #region Methods
+    private void notifyIcon1_DoubleClick(Object Sender, EventArgs e) 
+    {
+      log.Debug("FormDeskbar.cs", "notifyIcon1_DoubleClick() - start");
+      menuItem_View(Sender,e);
+      log.Debug("FormDeskbar.cs", "notifyIcon1_DoubleClick() - end");
+    }
+    /// <summary>
+    /// Each click opens a new window, as in the View, Log and About handlers; the static field
+    /// keeps only the latest one.
+    /// </summary>
+    private void menuItem_Setting(Object Sender, EventArgs e)
+    {
+      formSetting = new FormSettings();
+      formSetting.parentForm=this;
+      formSetting.Show();
+      formSetting.WindowState = FormWindowState.Normal;
+    }
+  
+		private void menuItem_View(Object Sender, EventArgs e) 
+		{
+      formView = new FormView();
+      formView.SetListenerAdress(webServer.ListenerAddress);
+      formView.parentForm=this;
+			formView.Show();
+			formView.WindowState = FormWindowState.Normal;
+		} 
+		private void menuItem_Log(Object Sender, EventArgs e) 
+		{
+      formLog = new FormLog();
+      formLog.parentForm=this;
+			formLog.Show();
+			formLog.WindowState = FormWindowState.Normal;
+			formLog.Reload();
+		} 
+		private void menuItem_About(Object Sender, EventArgs e) 
+		{
+      formAbout = new FormAbout();
+      formAbout.parentForm = this;
+			formAbout.Show();
+			formAbout.WindowState = FormWindowState.Normal;
+		} 
+		private void menuItem_Close(Object Sender, EventArgs e) 
+		{
+      log.Debug("FormDeskbar.cs", "menuItem_Close() - start");
+      
+      // Hidden before closing so the icon does not linger in the notification area.
+      notifyIcon1.Visible=false;
+      Close();
+      log.Debug("FormDeskbar.cs", "menuItem_Close() - end");
+		}
+
+	private void InitializeComponent()
+	{
+	  log.Debug("FormDeskbar.cs", "InitializeComponent() - start");
+
+		this.AutoScaleDimensions = new System.Drawing.SizeF(5F, 13F);
+		this.ClientSize = new System.Drawing.Size(292, 266);
+		this.Name = "FormDeskbar";
+		this.Load += new System.EventHandler(this.FormDeskbar_Load);
+	  log.Debug("FormDeskbar.cs", "InitializeComponent() - end");
+    }
+    #endregion Methods
+
+    private void FormDeskbar_Load(object sender, System.EventArgs e)
+    {
+      log.Debug("FormDeskbar.cs", "FormDeskbar_Load() - start");
+
+      log.Debug("FormDeskbar.cs", "FormDeskbar_Load() - end");
+    }
+
+
+  }
+}
