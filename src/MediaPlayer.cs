@@ -434,12 +434,12 @@ namespace SelsaVo {
                     else {
                         html += "<dt>[<a href=\"javascript:openUrl('/songs?action=removemedia&id=" + i + "&')\">X</a>] <a href=\"javascript:openUrl('/songs?action=mediacollection&id=" + i + "&')\">" + artist + " - " + title + "</a></dt>";
                     }
-                    // The check follows the append, so rows for i = 0..31 are shown, 32 items,
-                    // before the loop is ended by jumping i to count.
-                    if (i > 30) {
+                    // The check follows the append, so MaxListCount rows are shown before the
+                    // loop is ended by jumping i to count.
+                    if (i >= ApplicationConfig.Instance.MaxListCount - 1) {
                         i = Player.currentPlaylist.count;
                         html += "<dt>[<a href=\"javascript:openUrl('/songs?action=removeplayedmedia&')\">Remove songs already played</a>]</dt>";
-                        html += "<dt>(only showing the first " + 30 + " songs.)<br></dt>";
+                        html += "<dt>(only showing the first " + ApplicationConfig.Instance.MaxListCount + " songs.)<br></dt>";
                     }
                 }
             }
@@ -576,10 +576,10 @@ namespace SelsaVo {
             else {
                 htmlValues.Add("searchparameter", System.Net.WebUtility.HtmlEncode(search));
                 System.Collections.Generic.List<Media> tempSongs = mediaFarm.FindSongsByAllAttributes(search);
-                html = myTemplates.BuildCompleteHtmlListOfAlbums(htmlValues,tempSongs);
+                if (tempSongs.Count > 0)
+                    html = myTemplates.BuildCompleteHtmlListOfAlbums(htmlValues,tempSongs);
             }
-            // Also covers a search that found nothing, since the list builder then returns an
-            // empty string.
+            // Also covers a search that found nothing, since no list is built then.
             if (html.Length == 0)
                 html = "<b>Empty result</b>";
             htmlValues.Add("songlist", html);

@@ -165,8 +165,8 @@ namespace SelsaVo {
         private ApplicationConfig() {
             // Reads the config file next to the executable, not a per-user file.
             config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            // serverConfig is always null in a new instance, so defaults are written and saved on
-            // every start, replacing any stored section.
+            // The stored section is read first; defaults are written only when there is none.
+            serverConfig = config.GetSection("serverConfig") as ServerConfig;
             if (serverConfig == null) {
                 serverConfig = new ServerConfig();
                 serverConfig.name = "Livingroom";
