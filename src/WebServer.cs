@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Windows.Forms;
 
 namespace SelsaVo
 {
@@ -140,7 +139,7 @@ namespace SelsaVo
 
    if (path.Contains("."))
    {
-    string fileName = Path.Combine(Path.Combine(Application.StartupPath, "images"), Path.GetFileName(path));
+    string fileName = Path.Combine(Path.Combine(Globals.Instance.StartupPath, "images"), Path.GetFileName(path));
     if (File.Exists(fileName))
     {
      response.ContentType = System.Web.MimeMapping.GetMimeMapping(fileName);
