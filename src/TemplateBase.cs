@@ -43,7 +43,7 @@ namespace SelsaVo
 
     head += @"
 <style type='text/css'>
- body { font-family: Tahoma, Verdana, sans-serif; font-size: 12px; }
+ body, td { font-family: Tahoma, Verdana, sans-serif; font-size: 12px; }
  a { color: #003399; }
  .bold { font-weight: bold; }
  .active { font-weight: bold; color: #ffffff; background-color: #3366cc; }
