@@ -23,6 +23,9 @@ namespace SelsaVo.Tests
             Globals.Instance.StartupPath = Folder;
         }
 
+        /// <summary>
+        /// Runs the static constructor above before a test touches the library or the folder.
+        /// </summary>
         public static void Prepare()
         {
         }
