@@ -35,10 +35,11 @@ namespace SelsaVo
       // FormProgressBar
       // 
       this.ClientSize = new System.Drawing.Size(316, 60);
-      this.ControlBox = false;
       this.Controls.Add(this.labelProgress);
       this.Controls.Add(this.progressBar1);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+      // After the border style: Mono takes the title bar off the client area otherwise.
+      this.ControlBox = false;
       this.Name = "FormProgressBar";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "SelsaVo";
@@ -74,6 +75,7 @@ namespace SelsaVo
       progressBar1.PerformStep();
       labelProgress.Text = baseText + " (" + progressBar1.Value + " of " + Max + ")";
       this.Refresh();
+      labelProgress.Refresh();
     }
   }
 }

@@ -59,15 +59,23 @@ namespace WMPLib
  {
   public Dictionary<string, string> Attributes = new Dictionary<string, string>();
 
-  public string durationString
+  /// <summary>
+  /// Length in seconds; 0 for an item without one, such as a radio station.
+  /// </summary>
+  public double Duration
   {
    get
    {
     double seconds;
     double.TryParse(getItemInfo("Duration"), System.Globalization.NumberStyles.Float,
      System.Globalization.CultureInfo.InvariantCulture, out seconds);
-    return TimeSpan.FromSeconds(Math.Floor(seconds)).ToString("mm\\:ss");
+    return seconds;
    }
+  }
+
+  public string durationString
+  {
+   get { return TimeSpan.FromSeconds(Math.Floor(Duration)).ToString("mm\\:ss"); }
   }
 
   public string getItemInfo(string name)
@@ -188,12 +196,12 @@ namespace WMPLib
   public IWMPMediaCollection mediaCollection { get { return this; } }
   public IWMPPlaylistCollection playlistCollection { get { return this; } }
   public IWMPControls controls { get { return this; } }
-  public string status { get { return playerStatus; } }
+  public string status { get { Advance(); return playerStatus; } }
   public IWMPMedia currentMedia { get { return currentItem; } }
 
   public IWMPMedia currentItem
   {
-   get { return current.count > 0 ? current[current.Current] : null; }
+   get { Advance(); return current.count > 0 ? current[current.Current] : null; }
   }
 
   /// <summary>
@@ -252,6 +260,7 @@ namespace WMPLib
   {
    get
    {
+    Advance();
     if (!started)
      return "";
     TimeSpan position = played + (playerStatus == "Playing" ? DateTime.Now - playingSince : TimeSpan.Zero);
@@ -270,7 +279,7 @@ namespace WMPLib
 
   void IWMPControls.pause()
   {
-   if (playerStatus != "Playing")
+   if (status != "Playing")
     return;
    played += DateTime.Now - playingSince;
    playerStatus = "Paused";
@@ -295,10 +304,33 @@ namespace WMPLib
 
   private void Step(int by)
   {
-   if (current.count == 0)
+   if (currentItem == null)
     return;
    current.Current = (current.Current + by + current.count) % current.count;
    Restart();
+  }
+
+  /// <summary>
+  /// Brings the player up to now, when it is asked: an item that has played its duration gives
+  /// way to the next of the current list, and the player stops after the last; an item without
+  /// a duration plays on. A player whose current list is emptied has stopped.
+  /// </summary>
+  private void Advance()
+  {
+   if (current.count == 0 && playerStatus != "Ready")
+    ((IWMPControls)this).stop();
+   while (playerStatus == "Playing")
+   {
+    double seconds = ((MediaItem)current[current.Current]).Duration;
+    DateTime end = playingSince + TimeSpan.FromSeconds(seconds) - played;
+    if (seconds <= 0 || end > DateTime.Now)
+     return;
+    current.Current = (current.Current + 1) % current.count;
+    played = TimeSpan.Zero;
+    playingSince = end;
+    if (current.Current == 0)
+     ((IWMPControls)this).stop();
+   }
   }
 
   /// <summary>

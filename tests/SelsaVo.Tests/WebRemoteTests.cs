@@ -119,8 +119,10 @@ namespace SelsaVo.Tests
             Page("songs", "action=volume&volume=down");
             Assert.Equal(volume - 5, player.volume);
 
+            Page("songs", "action=resume");
             Assert.Contains("The current playlist is empty.", Page("songs", "action=clear"));
             Assert.Null(player.currentItem);
+            Assert.Contains(">StoppedSelsaVo...<", Page("songs", "action=infobar"));
         }
 
         [Fact]
