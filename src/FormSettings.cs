@@ -28,10 +28,11 @@ namespace SelsaVo
             // display the values
             serverNameTextBox.Text=config.Name.ToString();
             // Setting Value throws ArgumentOutOfRangeException when the value lies outside the
-            // Minimum and Maximum set in the designer (80 to 8999 for the port).
+            // Minimum and Maximum set in the designer (80 to 8999 for the port, the NumericUpDown
+            // default of 0 to 100 for the count), so a larger stored value raises the Maximum.
+            portNumericUpDown.Maximum = Math.Max(portNumericUpDown.Maximum, config.Port);
             portNumericUpDown.Value = (decimal) config.Port;
-            // The designer sets no range here, so the NumericUpDown default of 0 to 100 applies,
-            // and a stored count above 100 throws.
+            maxCountNumericUpDown.Maximum = Math.Max(maxCountNumericUpDown.Maximum, config.MaxListCount);
             maxCountNumericUpDown.Value = (decimal) config.MaxListCount;
             checkBoxCheckForUpdates.Checked = config.CheckForUpdates;
             // The designer wired TextChanged, ValueChanged and CheckedChanged to valuesHasChanged,
@@ -166,6 +167,7 @@ namespace SelsaVo
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = "wmplayer.exe";
             proc.Start();
+            proc.Dispose();
             }
 
  

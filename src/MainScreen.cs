@@ -28,7 +28,7 @@ namespace SelsaVo
    sb.Append(@"
 			 <body style='width: {resolutionx}px; margin:0px; padding:0px; background-color: #eeeeee;'>
 
-             <div style='background-color: e5e5e5; height: 22px;'>
+             <div style='background-color: #e5e5e5; height: 22px;'>
                <div style='margin-top: 2px; margin-left: 2px;'>
                 <a href=/songs><img border=0 src='songs.jpg'></a>
                 <a href=/radio><img border=0 src='radio.jpg'></a>

@@ -208,8 +208,8 @@ namespace SelsaVo
    audioCount = wplayer.mediaCollection.getByAttribute("MediaType", "audio").count;
    radioCount = wplayer.mediaCollection.getByAttribute("MediaType", "radio").count;
 
-   // The library snapshot is taken once and reused on later refreshes.
-   if (all == null)
+   // The library snapshot is taken at the first fetch and again on a forced refresh.
+   if (all == null || forceRefresh)
    {
     all = wplayer.mediaCollection.getAll();
    }

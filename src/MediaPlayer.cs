@@ -13,8 +13,8 @@ namespace SelsaVo {
         private MediaFarm mediaFarm;
         /// <summary>
         /// Ids from the media farm that were appended to the current playlist, kept so "add" can
-        /// refuse duplicates. Only ClearPlaylist, AddToPlaylist and PlayRadio touch it, so removals
-        /// made directly on the player playlist leave stale ids here.
+        /// refuse duplicates. ClearPlaylist, AddToPlaylist, PlayRadio and the two remove actions
+        /// keep it in step.
         /// </summary>
         private System.Collections.Generic.List<int> p_playlistIds = new System.Collections.Generic.List<int>();
         private Log log;
@@ -51,8 +51,8 @@ namespace SelsaVo {
             // Starts every session with an empty player playlist, so p_playlistIds (empty on
             // construction) matches it.
             Player.currentPlaylist.clear();
-            // Snapshot taken once; MediaCollections indexes into this array while counting a fresh
-            // query, so playlists created later are not reflected here.
+            // MediaCollections takes this array afresh, so its link ids match the getAll() that
+            // "selectcollection" looks them up in.
             playlistArray = Player.playlistCollection.getAll();
             mediaFarm = new MediaFarm();
             log.Debug("MediaPlayer.cs", "MediaPlayer() - end");
@@ -268,10 +268,13 @@ namespace SelsaVo {
                     infobarmode = MediaPlayer.infobarmodes.Change;
                     break;
                 case "removemedia":
-                    // idInt is used without checking idOkay or the playlist count; removing does
-                    // not update p_playlistIds.
-                    var removePoint = Player.currentPlaylist[idInt];
-                    Player.currentPlaylist.removeItem(removePoint);
+                    // A stale id beyond the playlist removes nothing; the removed song's farm id
+                    // leaves p_playlistIds, so it can be added again.
+                    if (idOkay && idInt < Player.currentPlaylist.count) {
+                        var removePoint = Player.currentPlaylist[idInt];
+                        Player.currentPlaylist.removeItem(removePoint);
+                        p_playlistIds.RemoveAll(id => mediaFarm.GetItem(id).get_isIdentical(removePoint));
+                    }
                     idOkay = false;
                     // Standard rendering
                     renderCommand = MediaPlayer.renderCommands.MediaCollection;
@@ -280,10 +283,11 @@ namespace SelsaVo {
                 case "removeplayedmedia":
                     if (Player.currentItem != null) {
                         // Removes items from the front until the currently playing one is at index
-                        // 0. Uses the non-short-circuit "&", so the second operand is still
-                        // evaluated when count reaches 0.
-                        while (Player.currentPlaylist.count > 0 & (Player.currentPlaylist[0].get_isIdentical(Player.currentItem) == false)) {
-                            Player.currentPlaylist.removeItem(Player.currentPlaylist[0]);
+                        // 0, or the playlist is empty; their farm ids leave p_playlistIds.
+                        while (Player.currentPlaylist.count > 0 && (Player.currentPlaylist[0].get_isIdentical(Player.currentItem) == false)) {
+                            var playedPoint = Player.currentPlaylist[0];
+                            Player.currentPlaylist.removeItem(playedPoint);
+                            p_playlistIds.RemoveAll(id => mediaFarm.GetItem(id).get_isIdentical(playedPoint));
                         }
                     }
                     // Standard rendering
@@ -456,9 +460,9 @@ namespace SelsaVo {
             int i = 0;
             string title;
             string html = "<dt><a href=\"javascript:openUrl('/songs?action=searchresult&search=Radio%20Station&')\">Radio Stations</a></dt>";
-            // Bounds come from a fresh query but items come from the startup playlistArray; when
-            // they differ, Item(i) can throw and the catch logs a warning and continues.
-            while (i < allPlaylists.count) {
+            // Bounds and items come from the same fresh playlistArray.
+            playlistArray = Player.playlistCollection.getAll();
+            while (i < playlistArray.count) {
                 try {
                     if (playlistArray.Item(i).count > 0) {
                         title = playlistArray.Item(i).getItemInfo("Title");

@@ -53,10 +53,12 @@ namespace SelsaVo {
 
             Application.EnableVisualStyles();
 
-            // The mutex is created with initial ownership, but the result is never checked, so a
-            // second instance still starts. Referencing mtx at the end of Main keeps it alive
-            // until the program exits.
-            System.Threading.Mutex mtx = new System.Threading.Mutex(true, "SelsaVo_running");
+            // The mutex is created with initial ownership; a second instance, which does not get
+            // it, ends here. Referencing mtx at the end of Main keeps it alive until the program
+            // exits.
+            System.Threading.Mutex mtx = new System.Threading.Mutex(true, "SelsaVo_running", out bool createdNew);
+            if (!createdNew)
+                return;
             log.Add("Message", "Welcome to SelsaVo " + version.CurrentVersion());
             log.Add("Message", "Newest downloadable version " + version.NewestVersion());
             CheckForUpdate();

@@ -84,11 +84,11 @@ namespace SelsaVo
     stream.Close();
     reader.Close();
 
-    if (versionInformation.Length > 2)
+    if (versionInformation != null && versionInformation.Length > 2)
     {
      string[] version = versionInformation.Split('.');
 
-     if (version.Length == 4)
+     if (version.Length == 4 && Array.TrueForAll(version, part => int.TryParse(part, out _)))
      {
       majorServer = int.Parse(version[0]);
       minorServer = int.Parse(version[1]);
@@ -111,8 +111,14 @@ namespace SelsaVo
    CurrentVersion();
    NewestVersion();
 
-   // Build counts only when major and minor are each not lower; revision counts only when the
-   // first three parts are equal.
+   // A higher major, or a higher minor under the same major, is newer; build counts only when
+   // major and minor are each not lower; revision counts only when the first three parts are
+   // equal.
+   if ((majorServer > currentMajor) | ((majorServer == currentMajor) & (minorServer > minorCurrent)))
+   {
+    return(true);
+   }
+
    if (
       (majorServer >= currentMajor) & 
       (minorServer >= minorCurrent)

@@ -27,6 +27,7 @@ namespace WMPLib
 
  public interface IWMPPlaylistArray
  {
+  int count { get; }
   IWMPPlaylist Item(int index);
  }
 
@@ -102,6 +103,7 @@ namespace WMPLib
 
   public int count { get { return Items.Count; } }
   public IWMPMedia this[int index] { get { return Items[index]; } }
+  int IWMPPlaylistArray.count { get { return Lists.Count; } }
   IWMPPlaylist IWMPPlaylistArray.Item(int index) { return Lists[index]; }
 
   public string getItemInfo(string name)

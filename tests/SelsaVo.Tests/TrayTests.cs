@@ -105,14 +105,18 @@ namespace SelsaVo.Tests
             var config = ApplicationConfig.Instance;
             string name = config.Name;
             int port = config.Port, max = config.MaxListCount;
-            var settings = Open<FormSettings>("&Settings");
-            var serverName = Sample.Find<TextBox>(settings, "serverNameTextBox");
-            var apply = Sample.Find<Button>(settings, "applyButton");
-            Assert.Equal(name, serverName.Text);
-            Assert.Equal(port, (int)Sample.Find<NumericUpDown>(settings, "portNumericUpDown").Value);
-            Assert.False(apply.Enabled);
             try
             {
+                config.Port = 9500;
+                config.MaxListCount = 150;
+                var settings = Open<FormSettings>("&Settings");
+                var serverName = Sample.Find<TextBox>(settings, "serverNameTextBox");
+                var apply = Sample.Find<Button>(settings, "applyButton");
+                Assert.Equal(name, serverName.Text);
+                Assert.Equal(9500, (int)Sample.Find<NumericUpDown>(settings, "portNumericUpDown").Value);
+                Assert.Equal(150, (int)Sample.Find<NumericUpDown>(settings, "maxCountNumericUpDown").Value);
+                Assert.False(apply.Enabled);
+
                 serverName.Text = "Kitchen";
                 Sample.Find<NumericUpDown>(settings, "portNumericUpDown").Value = 6262;
                 Sample.Find<NumericUpDown>(settings, "maxCountNumericUpDown").Value = 42;

@@ -40,10 +40,11 @@ namespace SelsaVo.Tests
         }
 
         [Fact]
-        public void ANewerBuildOnTheSiteIsAnUpdate()
+        public void ANewerVersionOnTheSiteIsAnUpdate()
         {
             var current = System.Reflection.Assembly.GetAssembly(typeof(Broker)).GetName().Version;
             Assert.True(UpdateAvailableWhenSiteSays(current.Major + "." + current.Minor + "." + (current.Build + 1) + ".0"));
+            Assert.True(UpdateAvailableWhenSiteSays(current.Major + "." + (current.Minor + 1) + ".0.0"));
             Assert.False(UpdateAvailableWhenSiteSays(Version.Instance.CurrentVersion()));
         }
     }

@@ -156,6 +156,8 @@ namespace SelsaVo.Tests
             Assert.Contains(">Adding...<", added);
             Assert.Contains("The Quiet Owls - Two Words", Page("songs", "action=mediacollection"));
             Assert.Contains(">Already in playlist...<", Page("songs", "action=add&id=4"));
+            Page("songs", "action=removemedia&id=0");
+            Assert.Contains(">Adding...<", Page("songs", "action=add&id=4"));
         }
 
         [Fact]
