@@ -8,13 +8,12 @@ namespace SelsaVo {
     /// </summary>
     public class MediaPlayer {
         private WMPLib.WindowsMediaPlayerClass Player;
-        private WMPLib.IWMPPlaylist allPlaylists;
         private WMPLib.IWMPPlaylistArray playlistArray;
         private MediaFarm mediaFarm;
         /// <summary>
         /// Ids from the media farm that were appended to the current playlist, kept so "add" can
-        /// refuse duplicates. ClearPlaylist, AddToPlaylist, PlayRadio and the two remove actions
-        /// keep it in step.
+        /// refuse duplicates. ClearPlaylist, AddToPlaylist, RemoveFromPlaylist and PlayRadio keep it
+        /// in step.
         /// </summary>
         private System.Collections.Generic.List<int> p_playlistIds = new System.Collections.Generic.List<int>();
         private Log log;
@@ -139,6 +138,15 @@ namespace SelsaVo {
         public void AddToPlaylist(int var) {
             Player.currentPlaylist.appendItem(mediaFarm.GetItem(var));
             p_playlistIds.Add(var);
+        }
+
+        /// <summary>
+        /// Removes the item from the player playlist and its farm id from p_playlistIds, so it can
+        /// be added again.
+        /// </summary>
+        private void RemoveFromPlaylist(WMPLib.IWMPMedia item) {
+            Player.currentPlaylist.removeItem(item);
+            p_playlistIds.RemoveAll(id => mediaFarm.GetItem(id).get_isIdentical(item));
         }
 
         private bool existInPlaylist(int id) {
@@ -268,12 +276,10 @@ namespace SelsaVo {
                     infobarmode = MediaPlayer.infobarmodes.Change;
                     break;
                 case "removemedia":
-                    // A stale id beyond the playlist removes nothing; the removed song's farm id
-                    // leaves p_playlistIds, so it can be added again.
+                    // A stale id beyond the playlist removes nothing.
                     if (idOkay && idInt < Player.currentPlaylist.count) {
                         var removePoint = Player.currentPlaylist[idInt];
-                        Player.currentPlaylist.removeItem(removePoint);
-                        p_playlistIds.RemoveAll(id => mediaFarm.GetItem(id).get_isIdentical(removePoint));
+                        RemoveFromPlaylist(removePoint);
                     }
                     idOkay = false;
                     // Standard rendering
@@ -283,11 +289,9 @@ namespace SelsaVo {
                 case "removeplayedmedia":
                     if (Player.currentItem != null) {
                         // Removes items from the front until the currently playing one is at index
-                        // 0, or the playlist is empty; their farm ids leave p_playlistIds.
+                        // 0, or the playlist is empty.
                         while (Player.currentPlaylist.count > 0 && (Player.currentPlaylist[0].get_isIdentical(Player.currentItem) == false)) {
-                            var playedPoint = Player.currentPlaylist[0];
-                            Player.currentPlaylist.removeItem(playedPoint);
-                            p_playlistIds.RemoveAll(id => mediaFarm.GetItem(id).get_isIdentical(playedPoint));
+                            RemoveFromPlaylist(Player.currentPlaylist[0]);
                         }
                     }
                     // Standard rendering
@@ -456,12 +460,11 @@ namespace SelsaVo {
         }
 
         private HtmlString MediaCollections(HtmlValues htmlValues) {
-            allPlaylists = Player.mediaCollection.getByAttribute("MediaType", "playlist");
+            // Bounds and items come from the same fresh playlistArray.
+            playlistArray = Player.playlistCollection.getAll();
             int i = 0;
             string title;
             string html = "<dt><a href=\"javascript:openUrl('/songs?action=searchresult&search=Radio%20Station&')\">Radio Stations</a></dt>";
-            // Bounds and items come from the same fresh playlistArray.
-            playlistArray = Player.playlistCollection.getAll();
             while (i < playlistArray.count) {
                 try {
                     if (playlistArray.Item(i).count > 0) {
