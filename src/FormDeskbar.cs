@@ -48,14 +48,14 @@ namespace SelsaVo
       this.menuItem4 = new System.Windows.Forms.MenuItem();
       this.menuItem5 = new System.Windows.Forms.MenuItem();
 
-      this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuItem1, this.menuItem2, this.menuItem3, this.menuItem4, this.menuItem5 });
+      this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuItem1, this.menuItem5, this.menuItem2, this.menuItem3, this.menuItem4 });
 
       this.menuItem1.Index = 0;
       this.menuItem1.Text = "&View";
       this.menuItem1.Click += new System.EventHandler(this.menuItem_View);
 
-      // Setting Index moves the item, so Settings appears second in the menu although it is added
-      // last.
+      // Settings is added second, where its Index puts it; Mono does not move an item when its
+      // Index is set.
       this.menuItem5.Index = 1;
       this.menuItem5.Text = "&Settings";
       this.menuItem5.Click += new System.EventHandler(this.menuItem_Setting);
