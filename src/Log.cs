@@ -64,14 +64,6 @@ namespace SelsaVo
    debugout = null;
   }
 
-  ~Log()
-  {
-   if (debugout != null)
-   {
-    debugout.Close();
-   }
-  }
-
   /// <summary>
   /// File logging starts only when debug.txt already exists; the file is then overwritten.
   /// </summary>
