@@ -243,15 +243,15 @@ namespace SelsaVo
   // Initial value that no real album is expected to equal, so the first item always gets a header.
   string albumCompare = "---";
 
-  // The exact term "Radio Station" gets a fixed heading; any other search term is HTML encoded
-  // before it is shown.
+  // The exact term "Radio Station" gets a fixed heading; any other search term is shown as
+  // SearchResult HTML encoded it.
   if (htmlValues["searchparameter"].ToString() == "Radio Station")
   {
    sbHtmlPlaylist += "<b>Radio Stations</b><br>";
   }
   else
   {
-   sbHtmlPlaylist += string.Format("<b>Search result for \"{0}\"</b><br>", WebUtility.HtmlEncode(htmlValues["searchparameter"]));
+   sbHtmlPlaylist += string.Format("<b>Search result for \"{0}\"</b><br>", htmlValues["searchparameter"]);
   }
 
   foreach (Media media in catalog)

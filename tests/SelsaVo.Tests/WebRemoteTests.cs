@@ -149,6 +149,7 @@ namespace SelsaVo.Tests
             Assert.Equal(1, Sample.Count(found, "Album: Coastlines"));
             Assert.Equal(3, Sample.Count(found, "action=add&id="));
             Assert.Contains("action=add&id=4&')\">The Quiet Owls: Two Words</a>", Page("songs", "action=searchresult&search=two%20words"));
+            Assert.Contains("Search result for \"lamp&#39;s\"</b><br><span class=bold><br>Album: Night Flight", Page("songs", "action=searchresult&search=lamp's"));
             Assert.Contains("Enter your search critiria (min. 2 letters)", Page("songs", "action=searchresult&search=a"));
             Assert.Contains("<b>Empty result</b>", Page("songs", "action=searchresult&search=zzzz"));
 
