@@ -25,7 +25,8 @@ namespace SelsaVo
 
   /// <summary>
   /// A snippet that is a page (it starts with &lt;body or &lt;FRAMESET) gets the head with the
-  /// styles, the link scripts and, where htmlValues holds refreshurl, the refresh.
+  /// styles, the link scripts and, where htmlValues holds refreshurl, the refresh; where the
+  /// request holds scrollto, the page opens at that anchor.
   /// </summary>
   public HtmlString ConvertTemplate(HtmlValues htmlValues, HtmlString html)
   {
@@ -57,8 +58,14 @@ namespace SelsaVo
  function openUrl(url) { window.location.href = randomUrl(url); }
  function openUrlInMain(url) { parent.frames['main'].location.href = randomUrl(url); }
  function openUrlInInfobar(url) { parent.frames['infobar'].location.href = randomUrl(url); }
-</script>
-</head>";
+</script>";
+
+    if (Request.Get("scrollto").Length > 0)
+    {
+     head += "<script type='text/javascript'>window.onload = function() { location.hash = '" + System.Net.WebUtility.UrlEncode(Request.Get("scrollto")) + "'; };</script>";
+    }
+
+    head += "</head>";
     text = head + text + "</html>";
    }
 

@@ -83,7 +83,9 @@ namespace SelsaVo.Tests
                 ApplicationConfig.Instance.MaxListCount = max;
             }
 
-            Assert.Contains("class=active href=\"javascript:openUrl('/songs?action=selectmedia&id=2&scrollto=current&')\">Mo Reyes - Copper Sky", Page("songs", "action=selectmedia&id=2"));
+            string selected = Page("songs", "action=selectmedia&id=2&scrollto=current");
+            Assert.Contains("class=active href=\"javascript:openUrl('/songs?action=selectmedia&id=2&scrollto=current&')\">Mo Reyes - Copper Sky", selected);
+            Assert.Contains("location.hash = 'current'", selected);
             string removed = Page("songs", "action=removemedia&id=3");
             Assert.DoesNotContain("Two Words", removed);
             Assert.Equal(3, Sample.Count(removed, " - "));
