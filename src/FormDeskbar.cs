@@ -12,11 +12,11 @@ namespace SelsaVo
     #region Fields
     private System.Windows.Forms.NotifyIcon notifyIcon1;
     private System.Windows.Forms.ContextMenu contextMenu1;
-    private System.Windows.Forms.MenuItem menuItem1;
-    private System.Windows.Forms.MenuItem menuItem2;
-    private System.Windows.Forms.MenuItem menuItem3;
-    private System.Windows.Forms.MenuItem menuItem4;
-    private System.Windows.Forms.MenuItem menuItem5;
+    private System.Windows.Forms.MenuItem menuItemView;
+    private System.Windows.Forms.MenuItem menuItemLog;
+    private System.Windows.Forms.MenuItem menuItemAbout;
+    private System.Windows.Forms.MenuItem menuItemExit;
+    private System.Windows.Forms.MenuItem menuItemSettings;
     private static Log log;
     private static WebServer webServer;
     private static FormLog formLog;
@@ -42,36 +42,36 @@ namespace SelsaVo
       log.Debug("FormDeskbar.cs", "FormDeskbar() - run 048");
 
       this.contextMenu1 = new System.Windows.Forms.ContextMenu();
-      this.menuItem1 = new System.Windows.Forms.MenuItem();
-      this.menuItem2 = new System.Windows.Forms.MenuItem();
-      this.menuItem3 = new System.Windows.Forms.MenuItem();
-      this.menuItem4 = new System.Windows.Forms.MenuItem();
-      this.menuItem5 = new System.Windows.Forms.MenuItem();
+      this.menuItemView = new System.Windows.Forms.MenuItem();
+      this.menuItemLog = new System.Windows.Forms.MenuItem();
+      this.menuItemAbout = new System.Windows.Forms.MenuItem();
+      this.menuItemExit = new System.Windows.Forms.MenuItem();
+      this.menuItemSettings = new System.Windows.Forms.MenuItem();
 
-      this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuItem1, this.menuItem5, this.menuItem2, this.menuItem3, this.menuItem4 });
+      this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuItemView, this.menuItemSettings, this.menuItemLog, this.menuItemAbout, this.menuItemExit });
 
-      this.menuItem1.Index = 0;
-      this.menuItem1.Text = "&View";
-      this.menuItem1.Click += new System.EventHandler(this.menuItem_View);
+      this.menuItemView.Index = 0;
+      this.menuItemView.Text = "&View";
+      this.menuItemView.Click += new System.EventHandler(this.menuItem_View);
 
       // Settings is added second, where its Index puts it; Mono does not move an item when its
       // Index is set.
-      this.menuItem5.Index = 1;
-      this.menuItem5.Text = "&Settings";
-      this.menuItem5.Click += new System.EventHandler(this.menuItem_Setting);
+      this.menuItemSettings.Index = 1;
+      this.menuItemSettings.Text = "&Settings";
+      this.menuItemSettings.Click += new System.EventHandler(this.menuItem_Setting);
 
 
-      this.menuItem2.Index = 2;
-      this.menuItem2.Text = "&Log";
-      this.menuItem2.Click += new System.EventHandler(this.menuItem_Log);
+      this.menuItemLog.Index = 2;
+      this.menuItemLog.Text = "&Log";
+      this.menuItemLog.Click += new System.EventHandler(this.menuItem_Log);
 
-      this.menuItem3.Index = 3;
-      this.menuItem3.Text = "&About";
-      this.menuItem3.Click += new System.EventHandler(this.menuItem_About);
+      this.menuItemAbout.Index = 3;
+      this.menuItemAbout.Text = "&About";
+      this.menuItemAbout.Click += new System.EventHandler(this.menuItem_About);
 
-      this.menuItem4.Index = 4;
-      this.menuItem4.Text = "E&xit";
-      this.menuItem4.Click += new System.EventHandler(this.menuItem_Close);
+      this.menuItemExit.Index = 4;
+      this.menuItemExit.Text = "E&xit";
+      this.menuItemExit.Click += new System.EventHandler(this.menuItem_Close);
 
       this.notifyIcon1 = new System.Windows.Forms.NotifyIcon();
 
@@ -158,7 +158,7 @@ namespace SelsaVo
 		private void menuItem_View(Object Sender, EventArgs e) 
 		{
       formView = new FormView();
-      formView.SetListenerAdress(webServer.ListenerAddress);
+      formView.SetListenerAddress(webServer.ListenerAddress);
       formView.parentForm=this;
 			formView.Show();
 			formView.WindowState = FormWindowState.Normal;

@@ -119,7 +119,7 @@ namespace SelsaVo
       webBrowser1.AllowWebBrowserDrop = false;
     }
 
-    public void SetListenerAdress(string serverAddress)
+    public void SetListenerAddress(string serverAddress)
     {
       // The label is set first, so it still shows the address if it is not an absolute URI and the
       // Uri constructor throws.

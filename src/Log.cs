@@ -10,11 +10,11 @@ namespace SelsaVo
   private string description;
   private string created;
 
-  public LogMessage(string name, string description, string report)
+  public LogMessage(string name, string description, string date)
   {
    Name = name;
    Description = description;
-   Date = report;
+   Date = date;
   }
 
   public string Name
@@ -67,7 +67,7 @@ namespace SelsaVo
   /// <summary>
   /// File logging starts only when debug.txt already exists; the file is then overwritten.
   /// </summary>
-  public void EnableFileLoggin(string path)
+  public void EnableFileLogging(string path)
   {
    string debugFileName = path + "\\debug.txt";
 

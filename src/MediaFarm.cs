@@ -241,7 +241,7 @@ namespace SelsaVo
     count = 0;
 
     int x;
-    bool skipItem = false;
+    bool keepItem = false;
     string warningString = "";
 
     for (x = 0; x < all.count; x++)
@@ -254,23 +254,23 @@ namespace SelsaVo
        media.MediaType = Media.mediaTypes.Audio;
        media.Artist = all[x].getItemInfo("Artist").ToString(System.Globalization.CultureInfo.CurrentCulture);
        media.Album = all[x].getItemInfo("Album").ToString(System.Globalization.CultureInfo.CurrentCulture);
-       // Despite its name, skipItem true means the item is kept; other media types are dropped.
-       skipItem = true;
+       // Other media types are dropped.
+       keepItem = true;
        break;
 
       case "radio":
        media.MediaType = Media.mediaTypes.Radio;
        media.Artist = "Radio Station";
        media.Album = all[x].getItemInfo("Location").ToString(System.Globalization.CultureInfo.CurrentCulture);
-       skipItem = true;
+       keepItem = true;
        break;
       
       default:
-       skipItem = false;
+       keepItem = false;
        break;
      }
 
-     if (skipItem)
+     if (keepItem)
      {
       media.AlbumArtist = all[x].getItemInfo("Album_artist").ToString(System.Globalization.CultureInfo.CurrentCulture);
       media.Title = all[x].getItemInfo("Title").ToString(System.Globalization.CultureInfo.CurrentCulture);
@@ -336,12 +336,12 @@ namespace SelsaVo
    }
   }
 
-  public List<Media> FindSongsByAllAttributes(string title)
+  public List<Media> FindSongsByAllAttributes(string search)
   {
    List<Media> results = new List<Media>();
 
    // Match any part of a word
-   string regExpPattern = "(.*?)" + Regex.Escape(title ?? "") + "(.*?)";
+   string regExpPattern = "(.*?)" + Regex.Escape(search ?? "") + "(.*?)";
    
    Regex regExp = new Regex(regExpPattern, RegexOptions.IgnoreCase);
 

@@ -15,7 +15,7 @@ namespace SelsaVo {
         /// refuse duplicates. ClearPlaylist, AddToPlaylist, RemoveFromPlaylist and PlayRadio keep it
         /// in step.
         /// </summary>
-        private System.Collections.Generic.List<int> p_playlistIds = new System.Collections.Generic.List<int>();
+        private System.Collections.Generic.List<int> playlistIds = new System.Collections.Generic.List<int>();
         private Log log;
         private renderCommands renderCommand;
 
@@ -47,7 +47,7 @@ namespace SelsaVo {
             }
             status = playerStatus.Waiting;
             mode = modes.None;
-            // Starts every session with an empty player playlist, so p_playlistIds (empty on
+            // Starts every session with an empty player playlist, so playlistIds (empty on
             // construction) matches it.
             Player.currentPlaylist.clear();
             // MediaCollections takes this array afresh, so its link ids match the getAll() that
@@ -71,15 +71,15 @@ namespace SelsaVo {
         /// Radio replaces the whole playlist with the single station item, so index 0 is always the
         /// station afterwards, which RadioStation relies on.
         /// </summary>
-        public void PlayRadio(int var) {
+        public void PlayRadio(int id) {
             mode = modes.Radio;
             Player.controls.stop();
             ClearPlaylist();
-            Player.currentPlaylist.appendItem(mediaFarm.GetItem(var));
+            Player.currentPlaylist.appendItem(mediaFarm.GetItem(id));
             // Setting the current item before Play() makes playback start at the station, not at
             // whatever item the player last had.
             Player.controls.currentItem = Player.currentPlaylist[0];
-            p_playlistIds.Add(var);
+            playlistIds.Add(id);
             // Execute sets infobarmode to Change after this call returns for "playradio", so this
             // value only matters to callers outside Execute.
             infobarmode = MediaPlayer.infobarmodes.Add;
@@ -132,25 +132,25 @@ namespace SelsaVo {
         /// </summary>
         public void ClearPlaylist() {
             Player.currentPlaylist.clear();
-            p_playlistIds.Clear();
+            playlistIds.Clear();
         }
 
-        public void AddToPlaylist(int var) {
-            Player.currentPlaylist.appendItem(mediaFarm.GetItem(var));
-            p_playlistIds.Add(var);
+        public void AddToPlaylist(int id) {
+            Player.currentPlaylist.appendItem(mediaFarm.GetItem(id));
+            playlistIds.Add(id);
         }
 
         /// <summary>
-        /// Removes the item from the player playlist and its farm id from p_playlistIds, so it can
+        /// Removes the item from the player playlist and its farm id from playlistIds, so it can
         /// be added again.
         /// </summary>
         private void RemoveFromPlaylist(WMPLib.IWMPMedia item) {
             Player.currentPlaylist.removeItem(item);
-            p_playlistIds.RemoveAll(id => mediaFarm.GetItem(id).get_isIdentical(item));
+            playlistIds.RemoveAll(id => mediaFarm.GetItem(id).get_isIdentical(item));
         }
 
         private bool existInPlaylist(int id) {
-            return p_playlistIds.Contains(id);
+            return playlistIds.Contains(id);
         }
 
         ///

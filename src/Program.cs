@@ -46,7 +46,7 @@ namespace SelsaVo {
             globals = Globals.Instance;
             config = ApplicationConfig.Instance;
             globals.StartupPath = Application.StartupPath;
-            log.EnableFileLoggin(Application.StartupPath);
+            log.EnableFileLogging(Application.StartupPath);
 
             AppDomain currentDomain = AppDomain.CurrentDomain;
             currentDomain.UnhandledException += new UnhandledExceptionEventHandler(UnhandledExceptionHandler);
@@ -105,11 +105,11 @@ namespace SelsaVo {
                                              "Want to visit http://www.mediacontrol.example download section?", "SelsaVo Update",
                                              MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                 if (update == DialogResult.Yes) {
-                    Process PurchaseSelsaVo = new Process();
-                    PurchaseSelsaVo.EnableRaisingEvents = false;
-                    PurchaseSelsaVo.StartInfo.FileName = "iexplore";
-                    PurchaseSelsaVo.StartInfo.Arguments = "http://www.mediacontrol.example#download";
-                    PurchaseSelsaVo.Start();
+                    Process DownloadSelsaVo = new Process();
+                    DownloadSelsaVo.EnableRaisingEvents = false;
+                    DownloadSelsaVo.StartInfo.FileName = "iexplore";
+                    DownloadSelsaVo.StartInfo.Arguments = "http://www.mediacontrol.example#download";
+                    DownloadSelsaVo.Start();
                 }
             }
         }

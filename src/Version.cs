@@ -10,7 +10,7 @@ namespace SelsaVo
  {
   public static readonly Version Instance = new Version();
 
-  int currentMajor;
+  int majorCurrent;
   int minorCurrent;
   int revisionCurrent;
   int buildCurrent;
@@ -26,7 +26,7 @@ namespace SelsaVo
   /// </summary>
   public Version()
   {
-   currentMajor = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major;
+   majorCurrent = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major;
    minorCurrent = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor;
    buildCurrent = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build;
    revisionCurrent = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Revision;
@@ -34,12 +34,12 @@ namespace SelsaVo
 
   public string CurrentVersion()
   {
-   return (string.Format("{0}.{1}.{2}.{3}", currentMajor, minorCurrent, buildCurrent, revisionCurrent));
+   return (string.Format("{0}.{1}.{2}.{3}", majorCurrent, minorCurrent, buildCurrent, revisionCurrent));
   }
 
   public string CurrentMajorAndMinorString()
   {
-   return (string.Format("{0}.{1}", currentMajor, minorCurrent));
+   return (string.Format("{0}.{1}", majorCurrent, minorCurrent));
   }
   
   /// <summary>
@@ -48,7 +48,7 @@ namespace SelsaVo
   /// </summary>
   public double CurrentMajorAndMinor()
   {
-   return(double.Parse(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}.{1}", currentMajor, minorCurrent),
+   return(double.Parse(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}.{1}", majorCurrent, minorCurrent),
           System.Globalization.CultureInfo.InvariantCulture));
   }
 
@@ -114,13 +114,13 @@ namespace SelsaVo
    // A higher major, or a higher minor under the same major, is newer; build counts only when
    // major and minor are each not lower; revision counts only when the first three parts are
    // equal.
-   if ((majorServer > currentMajor) | ((majorServer == currentMajor) & (minorServer > minorCurrent)))
+   if ((majorServer > majorCurrent) | ((majorServer == majorCurrent) & (minorServer > minorCurrent)))
    {
     return(true);
    }
 
    if (
-      (majorServer >= currentMajor) & 
+      (majorServer >= majorCurrent) & 
       (minorServer >= minorCurrent)
       )
    {
@@ -129,7 +129,7 @@ namespace SelsaVo
      return(true);
     }
     else if (
-       (majorServer == currentMajor) & 
+       (majorServer == majorCurrent) & 
        (minorServer == minorCurrent) &
        (buildServer == buildCurrent) &
        (revisionServer > revisionCurrent)
