@@ -26,14 +26,14 @@ namespace SelsaVo
             registrationKeyCheck();
 
             // display the values
-            serverNameTextBox.Text=config.Name.ToString();
+            serverNameTextBox.Text=config.Name;
             // Setting Value throws ArgumentOutOfRangeException when the value lies outside the
             // Minimum and Maximum set in the designer (80 to 8999 for the port, the NumericUpDown
             // default of 0 to 100 for the count), so a larger stored value raises the Maximum.
             portNumericUpDown.Maximum = Math.Max(portNumericUpDown.Maximum, config.Port);
-            portNumericUpDown.Value = (decimal) config.Port;
+            portNumericUpDown.Value = config.Port;
             maxCountNumericUpDown.Maximum = Math.Max(maxCountNumericUpDown.Maximum, config.MaxListCount);
-            maxCountNumericUpDown.Value = (decimal) config.MaxListCount;
+            maxCountNumericUpDown.Value = config.MaxListCount;
             checkBoxCheckForUpdates.Checked = config.CheckForUpdates;
             // The designer wired TextChanged, ValueChanged and CheckedChanged to valuesHasChanged,
             // so the assignments above enable Apply. Apply must be turned off after them, not
@@ -147,7 +147,7 @@ namespace SelsaVo
             }
         private void saveToConfig()
             {
-            config.Name      = this.serverNameTextBox.Text.ToString();
+            config.Name      = this.serverNameTextBox.Text;
             config.Port      = (int) this.portNumericUpDown.Value;
             config.MaxListCount = (int) this.maxCountNumericUpDown.Value;
             config.CheckForUpdates = this.checkBoxCheckForUpdates.Checked;

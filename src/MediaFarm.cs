@@ -135,7 +135,7 @@ namespace SelsaVo
       Media media = new Media();
 
       // An unknown type word leaves the default MediaType.
-      switch (lineData[0].ToString(System.Globalization.CultureInfo.CurrentCulture).ToLower())
+      switch (lineData[0].ToLower())
       {
        case "audio":
         media.MediaType = Media.mediaTypes.Audio;
@@ -146,11 +146,10 @@ namespace SelsaVo
         break;
       }
 
-      media.Artist = lineData[1].ToString(System.Globalization.CultureInfo.CurrentCulture);
-      media.Album = lineData[2].ToString(System.Globalization.CultureInfo.CurrentCulture);
-      media.Album = lineData[2].ToString(System.Globalization.CultureInfo.CurrentCulture);
-      media.Title = lineData[3].ToString(System.Globalization.CultureInfo.CurrentCulture);
-      id = int.Parse(lineData[4].ToString(System.Globalization.CultureInfo.CurrentCulture),
+      media.Artist = lineData[1];
+      media.Album = lineData[2];
+      media.Title = lineData[3];
+      id = int.Parse(lineData[4],
               System.Globalization.CultureInfo.CurrentCulture);
       media.Id = id;
       
@@ -252,8 +251,8 @@ namespace SelsaVo
      {
       case "audio":
        media.MediaType = Media.mediaTypes.Audio;
-       media.Artist = all[x].getItemInfo("Artist").ToString(System.Globalization.CultureInfo.CurrentCulture);
-       media.Album = all[x].getItemInfo("Album").ToString(System.Globalization.CultureInfo.CurrentCulture);
+       media.Artist = all[x].getItemInfo("Artist");
+       media.Album = all[x].getItemInfo("Album");
        // Other media types are dropped.
        keepItem = true;
        break;
@@ -261,7 +260,7 @@ namespace SelsaVo
       case "radio":
        media.MediaType = Media.mediaTypes.Radio;
        media.Artist = "Radio Station";
-       media.Album = all[x].getItemInfo("Location").ToString(System.Globalization.CultureInfo.CurrentCulture);
+       media.Album = all[x].getItemInfo("Location");
        keepItem = true;
        break;
       
@@ -272,8 +271,8 @@ namespace SelsaVo
 
      if (keepItem)
      {
-      media.AlbumArtist = all[x].getItemInfo("Album_artist").ToString(System.Globalization.CultureInfo.CurrentCulture);
-      media.Title = all[x].getItemInfo("Title").ToString(System.Globalization.CultureInfo.CurrentCulture);
+      media.AlbumArtist = all[x].getItemInfo("Album_artist");
+      media.Title = all[x].getItemInfo("Title");
 
       // Only the first missing field is filled: an item missing an artist keeps an empty title or
       // album as it is.

@@ -179,7 +179,6 @@ namespace SelsaVo {
             myTemplates = new MediaTemplates();
             myTemplates.Request = request;
 
-            infobarmode = MediaPlayer.infobarmodes.Normal;
             switch (request.Get("action")) {
                 case "infobarupdate":
                     renderCommand = renderCommands.InfoBar;
@@ -248,8 +247,7 @@ namespace SelsaVo {
                         ClearPlaylist();
                         // idInt indexes the full collection from getAll(), which must line up with
                         // the index i that MediaCollections put into the link.
-                        var p = Player.playlistCollection.getAll().Item(idInt);
-                        Player.currentPlaylist = p;
+                        Player.currentPlaylist = Player.playlistCollection.getAll().Item(idInt);
                         mode = modes.Audio;
                         if (Player.currentPlaylist.count > 0) {
                             Player.controls.currentItem = Player.currentPlaylist[0];
@@ -278,8 +276,7 @@ namespace SelsaVo {
                 case "removemedia":
                     // A stale id beyond the playlist removes nothing.
                     if (idOkay && idInt < Player.currentPlaylist.count) {
-                        var removePoint = Player.currentPlaylist[idInt];
-                        RemoveFromPlaylist(removePoint);
+                        RemoveFromPlaylist(Player.currentPlaylist[idInt]);
                     }
                     idOkay = false;
                     // Standard rendering
@@ -401,16 +398,16 @@ namespace SelsaVo {
         private HtmlString RadioStation(WebRequestDictionary request, HtmlValues htmlValues) {
             // Assumes item 0 exists; this view is only reached in Radio mode, where PlayRadio left
             // exactly one item.
-            string title = Player.currentPlaylist[0].getItemInfo("Title").ToString();
-            string bitrate = Player.currentPlaylist[0].getItemInfo("bitrate").ToString();
-            string copyright = Player.currentPlaylist[0].getItemInfo("copyright").ToString();
-            string bannerURL = Player.currentPlaylist[0].getItemInfo("BannerURL").ToString();
+            string title = Player.currentPlaylist[0].getItemInfo("Title");
+            string bitrate = Player.currentPlaylist[0].getItemInfo("bitrate");
+            string copyright = Player.currentPlaylist[0].getItemInfo("copyright");
+            string bannerURL = Player.currentPlaylist[0].getItemInfo("BannerURL");
             if (bannerURL.Length > 0) {
                 bannerURL = string.Format("<img src='{0}' border=0>", System.Net.WebUtility.HtmlEncode(bannerURL));
             }
             // The anchor wrapper is always emitted, even when there is no banner image, producing
             // an empty link.
-            bannerURL = string.Format("<a href='{0}'>{1}</a>", System.Net.WebUtility.HtmlEncode(Player.currentPlaylist[0].getItemInfo("BannerInfoURL").ToString()),bannerURL);
+            bannerURL = string.Format("<a href='{0}'>{1}</a>", System.Net.WebUtility.HtmlEncode(Player.currentPlaylist[0].getItemInfo("BannerInfoURL")),bannerURL);
 
             htmlValues.Add("refreshtime", "30");
             htmlValues.Add("radiotitle", System.Net.WebUtility.HtmlEncode(title));
@@ -431,8 +428,8 @@ namespace SelsaVo {
                 html += "<b>Current media collection</b><br />";
                 bool currentSetOnce=false;
                 for (int i = 0; i < Player.currentPlaylist.count; i++) {
-                    string title = System.Net.WebUtility.HtmlEncode(Player.currentPlaylist[i].getItemInfo("Title").ToString());
-                    string artist = System.Net.WebUtility.HtmlEncode(Player.currentPlaylist[i].getItemInfo("Artist").ToString());
+                    string title = System.Net.WebUtility.HtmlEncode(Player.currentPlaylist[i].getItemInfo("Title"));
+                    string artist = System.Net.WebUtility.HtmlEncode(Player.currentPlaylist[i].getItemInfo("Artist"));
                     // currentSetOnce highlights only the first match when the same media appears
                     // more than once.
                     if (currentSetOnce==false & Player.currentMedia.get_isIdentical(Player.currentPlaylist[i])) {
@@ -496,9 +493,9 @@ namespace SelsaVo {
             if (infobarmode != MediaPlayer.infobarmodes.Normal)
                 refreshtime = "6";
             CheckPlayer();
-            html += Player.status.ToString();
+            html += Player.status;
             // Throws if there is no current item; assumes PlayRadio has set one.
-            song = Player.currentItem.getItemInfo("Title").ToString();
+            song = Player.currentItem.getItemInfo("Title");
             htmlValues.Add("refreshurl", "/songs?action=infobar");
             htmlValues.Add("refreshtime", refreshtime);
             htmlValues.Add("statusHtml", html);
@@ -510,7 +507,6 @@ namespace SelsaVo {
         }
 
         private HtmlString InfoBar(WebRequestDictionary request, HtmlValues htmlValues) {
-            string html = "";
             string song = "";
             string artist = "";
             string album = "";
@@ -531,7 +527,7 @@ namespace SelsaVo {
                     statusHtml += "Already in playlist...";
                 }
             }else {
-                statusHtml += Player.status.ToString();
+                statusHtml += Player.status;
             }
             // After a change, the info comes from the media farm by request id, not from the
             // player, which may not yet report the new item.
@@ -541,9 +537,9 @@ namespace SelsaVo {
                 album = mediaFarm.GetAlbum(idInt);
             } else {
                 if (Player.currentItem != null) {
-                    artist = Player.currentItem.getItemInfo("Artist").ToString();
-                    song = Player.currentItem.getItemInfo("Title").ToString();
-                    album = Player.currentItem.getItemInfo("Album").ToString();
+                    artist = Player.currentItem.getItemInfo("Artist");
+                    song = Player.currentItem.getItemInfo("Title");
+                    album = Player.currentItem.getItemInfo("Album");
                 }
             }
 

@@ -39,12 +39,12 @@ namespace SelsaVo
         /// </summary>
         public string MessageText(messageCode code)
         {
-            return messageTable[code].ToString();
+            return messageTable[code];
         }
 
         public void MessageBox(messageCode code)
         {
-            System.Windows.Forms.MessageBox.Show(messageTable[code].ToString(), "SelsaVo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            System.Windows.Forms.MessageBox.Show(messageTable[code], "SelsaVo", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace SelsaVo
         /// </summary>
         public void MessageBoxAndExit(messageCode code)
         {
-            System.Windows.Forms.MessageBox.Show(messageTable[code].ToString(), "SelsaVo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            System.Windows.Forms.MessageBox.Show(messageTable[code], "SelsaVo", MessageBoxButtons.OK, MessageBoxIcon.Error);
             Environment.Exit(20);
         }
 

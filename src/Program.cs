@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 using System.Configuration;
-using System.Globalization;
 
 namespace SelsaVo {
     public class Program {
@@ -96,7 +95,7 @@ namespace SelsaVo {
             if (registrationExitThread != null) {
                 registrationExitThread.Abort();
             }
-            System.Console.WriteLine(mtx.ToString());
+            GC.KeepAlive(mtx);
         }
         private static void CheckForUpdate() {
             if (config.CheckForUpdates && version.UpdateAvailable()) {
@@ -190,17 +189,16 @@ namespace SelsaVo {
             }
             set {
                 if (value != null) {
-                    serverConfig.name = Convert.ToString(value, CultureInfo.CurrentCulture);
+                    serverConfig.name = value;
                     config.Save();
                 }
             }
         }
         public int Port {
             get {
-                return Convert.ToInt32(serverConfig.port, CultureInfo.CurrentCulture);
+                return serverConfig.port;
             }
             set {
-                value = Convert.ToInt32(value, CultureInfo.CurrentCulture);
                 // Accepts only ports 81 to 9998; other values are ignored silently and the old
                 // port is kept.
                 if (value > 80 && value < 9999) {
@@ -214,7 +212,6 @@ namespace SelsaVo {
                 return serverConfig.maxListCount;
             }
             set {
-                value = Convert.ToInt32(value, CultureInfo.CurrentCulture);
                 // Zero or negative counts are ignored and the old value is kept.
                 if (value > 0) {
                     serverConfig.maxListCount = value;
@@ -227,7 +224,7 @@ namespace SelsaVo {
                 return serverConfig.checkForUpdates;
             }
             set {
-                serverConfig.checkForUpdates = Convert.ToBoolean(value);
+                serverConfig.checkForUpdates = value;
                 config.Save();
             }
         }

@@ -108,7 +108,6 @@ namespace SelsaVo
   /// </summary>
   public bool UpdateAvailable()
   {
-   CurrentVersion();
    NewestVersion();
 
    // A higher major, or a higher minor under the same major, is newer; build counts only when

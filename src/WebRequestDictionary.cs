@@ -40,7 +40,7 @@ namespace SelsaVo
         public int GetInt(string name)
         {
             if (ContainsKey(name))
-                return int.Parse(this[name].ToString(), CultureInfo.CurrentCulture);
+                return int.Parse(this[name], CultureInfo.CurrentCulture);
             else
                 return -1;
         }
