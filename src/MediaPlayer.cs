@@ -8,7 +8,6 @@ namespace SelsaVo {
     /// </summary>
     public class MediaPlayer {
         private WMPLib.WindowsMediaPlayerClass Player;
-        private WMPLib.IWMPPlaylistArray playlistArray;
         private MediaFarm mediaFarm;
         /// <summary>
         /// Ids from the media farm that were appended to the current playlist, kept so "add" can
@@ -50,9 +49,6 @@ namespace SelsaVo {
             // Starts every session with an empty player playlist, so playlistIds (empty on
             // construction) matches it.
             Player.currentPlaylist.clear();
-            // MediaCollections takes this array afresh, so its link ids match the getAll() that
-            // "selectcollection" looks them up in.
-            playlistArray = Player.playlistCollection.getAll();
             mediaFarm = new MediaFarm();
             log.Debug("MediaPlayer.cs", "MediaPlayer() - end");
         }
@@ -457,8 +453,9 @@ namespace SelsaVo {
         }
 
         private HtmlString MediaCollections(HtmlValues htmlValues) {
-            // Bounds and items come from the same fresh playlistArray.
-            playlistArray = Player.playlistCollection.getAll();
+            // Bounds and items come from the same fresh getAll() that "selectcollection" looks the
+            // link ids up in.
+            WMPLib.IWMPPlaylistArray playlistArray = Player.playlistCollection.getAll();
             int i = 0;
             string title;
             string html = "<dt><a href=\"javascript:openUrl('/songs?action=searchresult&search=Radio%20Station&')\">Radio Stations</a></dt>";
